@@ -20,6 +20,7 @@ public class Pause : MonoBehaviour {
 		PauseFlg = false;
 		
 		unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+		activity    = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
 	}
 	//************************************
 	

@@ -70,6 +70,7 @@ public class Result : MonoBehaviour {
 	void Start () 
 	{
 		unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+		activity    = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
 		
 		if( Define.GAME_MODE == 0 )
 		{
@@ -222,14 +223,18 @@ public class Result : MonoBehaviour {
 		disp_bigstar_plus     = bigstar_float/30;
 		disp_bigstar_num_plus = bigstar_num_float/10;
 		
-		// Unlike total_float, this leaves out numbers.score and truncates to int. With the example
-		// above it is 3600.
-		int stop_score = (int)(star_float + bigstar_float + distance_float*5);
+		// The whole score, numbers.score and the three parts, truncated to int. With the example
+		// above and no numbers.score it is 3600.
+		int stop_score = (int)(numbers.score + star_float + bigstar_float + distance_float*5);
 		
-		// Mode 2 never ranks. Mode 0 also sets WhiteModePop above 10000.
+		// PlayCount is kept as text, as PlayCount reads it.
+		PlayerPrefs.SetString("PlayCount", (int.Parse(PlayerPrefs.GetString("PlayCount","0"))+1).ToString());
+		
+		// Mode 2 never ranks. Mode 0 also sets FirstPlay, and WhiteModePop above 10000.
 		if( Define.GAME_MODE == 0 )
 		{
 			Ranking.NewRanking(stop_score);
+			PlayerPrefs.SetInt("FirstPlay", 1 );
 			
 			if( stop_score > 10000 )
 			{
@@ -277,9 +282,9 @@ public class Result : MonoBehaviour {
 			retflg = false;
 		}
 			
-		// Recomputed from the displayed parts on every call, including after the count-up has
-		// ended.
-		total_float =   disp_distance_float*5 + disp_star_float + disp_bigstar_float;
+		// Recomputed from numbers.score and the displayed parts on every call, including after the
+		// count-up has ended.
+		total_float =   numbers.score + disp_distance_float*5 + disp_star_float + disp_bigstar_float;
 		disp_total_float = numbers.score;
 		State = STATE_TOTAL;
 		return retflg;

@@ -8,6 +8,13 @@ public class TitleBase : MonoBehaviour {
 	public const int SCENE_WORLD_RANKING = 2;
 	public const int SCENE_HELP = 3;
 	public const int SCENE_ACHIEVE = 4;
+	public enum E_STATE {
+		TITLE = SCENE_TITLE,
+		RANKING = SCENE_RANKING,
+		WORLD_RANKING = SCENE_WORLD_RANKING,
+		HELP = SCENE_HELP,
+		ACHIEVE = SCENE_ACHIEVE,
+	}
 	
 	public Fade fade;
 	public GameObject GameScene;

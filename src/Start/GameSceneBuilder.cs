@@ -1,0 +1,1 @@
+static class GameSceneBuilder { public static void Build() { } }

@@ -1,0 +1,102 @@
+// Parts: what the scene builders share: objects made as the Unity editor would make them (a renderer
+// with a material for what draws, a kinematic Rigidbody where a script reaches for one), and the
+// parts every scene of the tank game holds (camera, SoundManager, Fade, digit materials).
+using System;
+using UnityEngine;
+
+static class Parts
+{
+	public static GameObject Obj(string name, Transform parent, float x, float y, params Type[] types)
+	{
+		var go = new GameObject(name, types);
+		go.transform.parent = parent;
+		go.transform.localPosition = new Vector3(x, y, 0);
+		return go;
+	}
+
+	public static T Add<T>(string name, Transform parent, float x, float y, params Type[] types) where T : Component
+	{
+		GameObject go = Obj(name, parent, x, y, types);
+		return go.GetComponent<T>() ?? go.AddComponent<T>();
+	}
+
+	// A Rigidbody that stays where the scripts put it.
+	public static Rigidbody Body(GameObject go)
+	{
+		Rigidbody r = go.AddComponent<Rigidbody>();
+		r.isKinematic = true;
+		return r;
+	}
+
+	public static MeshRenderer Quad(string name, Transform parent, float x, float y, Material material)
+	{
+		MeshRenderer r = Add<MeshRenderer>(name, parent, x, y);
+		r.material = material;
+		return r;
+	}
+
+	public static TextMesh Text(string name, Transform parent, float x, float y, string text = "")
+	{
+		TextMesh t = Quad(name, parent, x, y, new Material("font")).gameObject.AddComponent<TextMesh>();
+		t.text = text;
+		return t;
+	}
+
+	// A text that the Language script fills in the device's language.
+	public static TextMesh Label(string name, Transform parent, float x, float y, string english, string japanese)
+	{
+		TextMesh t = Text(name, parent, x, y);
+		Language l = t.gameObject.AddComponent<Language>();
+		l.English = english;
+		l.Japanese = japanese;
+		return t;
+	}
+
+	public static tk2dSprite Sprite(string name, Transform parent, float x, float y, params string[] spriteNames)
+	{
+		tk2dSprite s = Add<tk2dSprite>(name, parent, x, y, typeof(MeshRenderer));
+		s.Collection = new tk2dSpriteCollectionData(spriteNames);
+		return s;
+	}
+
+	// A row of tiles, each drawn with a digit material and reachable through its Rigidbody.
+	public static GameObject[] Tiles(Transform parent, float spacing, params string[] names)
+	{
+		var tiles = new GameObject[names.Length];
+		for (int i = 0; i < names.Length; i++)
+		{
+			tiles[i] = Quad(names[i], parent, spacing * i, 0, Digits[0]).gameObject;
+			Body(tiles[i]);
+		}
+		return tiles;
+	}
+
+	public static Material[] Digits;
+
+	public static Material[] Materials(params string[] names) { return Array.ConvertAll(names, n => new Material(n)); }
+
+	public static Camera Camera(float x, float y)
+	{
+		Camera c = Add<Camera>("Main Camera", null, x, y);
+		c.transform.position = new Vector3(x, y, -10);
+		return c;
+	}
+
+	public static SoundManager Sound()
+	{
+		Digits = Materials("0", "1", "2", "3", "4", "5", "6", "7", "8", "9");
+		SoundManager s = Add<SoundManager>("SoundManager", null, 0, 0, typeof(AudioSource));
+		s.clips = Array.ConvertAll(new[] { "siren", "se_siren3", "voice", "se_tank_hit", "se_tank_shot", "se_gameover",
+			"se_push", "se_cannon_ride", "se_cannon_shot", "bgm_tank" }, n => new AudioClip(n));
+		return s;
+	}
+
+	public static Fade Fade(Vector3 at)
+	{
+		Fade f = Add<Fade>("Fade", null, at.x, at.y, typeof(MeshRenderer), typeof(tk2dSprite));
+		f.GetComponent<tk2dSprite>().Collection = new tk2dSpriteCollectionData("black");
+		f.per_text = Text("LoadingText", f.transform, 0, 0);
+		f.load_effect = Sprite("LoadEffect", f.transform, 40, -20, "load").gameObject;
+		return f;
+	}
+}

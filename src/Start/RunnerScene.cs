@@ -1,0 +1,1 @@
+static class RunnerScene { public static void Build() { } }

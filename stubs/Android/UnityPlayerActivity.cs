@@ -1,0 +1,34 @@
+// Stand-in for the app's Java activity, the methods the scripts call through
+// AndroidJavaObject.Call: the web view, sending a score to and reading the world ranking from the
+// ranking server (RankingServer), sharing and the exchanger. Calls that return nothing are printed
+// by AndroidJavaObject.
+namespace StandIn
+{
+	public class UnityPlayerActivity
+	{
+		bool sendScoreFlg, accessFlg;
+		string rankingData;
+
+		public void webViewVisible(object activity, bool visible) { }
+		public void CallExchanger() { }
+		public void CallSocialIntent() { }
+		public void CallSocialIntentScore(int score) { }
+
+		public void CallSendScore(int kind, string name, int score)
+		{
+			RankingServer.Send(kind, name, score);
+			sendScoreFlg = true;
+		}
+		public bool GetSendScoreFlg() { return sendScoreFlg; }
+
+		// The server answers at once: the access flag is up only while a request waits.
+		public void CallStartRanking(int kind)
+		{
+			accessFlg = true;
+			rankingData = RankingServer.Ranking(kind);
+			accessFlg = false;
+		}
+		public bool GetAccessFlg() { return accessFlg; }
+		public string GetRankingData() { return rankingData; }
+	}
+}
