@@ -20,6 +20,14 @@ public class CannonStart : MonoBehaviour
 		particle_white.StartParticle(false);
 	}
 	
+	// 画面をタッチしたらスタート
+	void Update ()
+	{
+		if(Input.GetMouseButtonDown(0)){
+			flg_start = true;
+		}
+	}
+	
 	// Update is called once per frame
 	void FixedUpdate ()
 	{
@@ -31,8 +39,7 @@ public class CannonStart : MonoBehaviour
 			player.MeshRender(true);
 		}
 		
-		// Nothing in this class sets flg_start, so the hand-off runs only if it is set from
-		// outside.
+		// A touch on the screen sets flg_start, and the hand-off runs on the next step.
 		if(flg_start){
 			
 			TouchAndMouse.flg_start=true;

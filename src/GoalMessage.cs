@@ -8,6 +8,7 @@ public class GoalMessage : MonoBehaviour {
 	int Life;
 	public Result result;
 	bool StartFlg;
+	bool result_flg;
 
 	// Use this for initialization
 	void Start () {
@@ -17,11 +18,12 @@ public class GoalMessage : MonoBehaviour {
 
 	void FixedUpdate () {
 		if(StartFlg){
-			// After 150 steps StartResult is called on every fixed step, because no flag stops it.
+			// After 150 steps the result starts once.
 			if(Life<150){		
 				Life++;
-			}else{
+			}else if(!result_flg){
 				result.StartResult();
+				result_flg = true;
 			}
 			// This scroll has no limit.
 			Position.x  -=2;

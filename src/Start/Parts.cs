@@ -59,19 +59,46 @@ static class Parts
 		return s;
 	}
 
-	// A row of tiles, each drawn with a digit material and reachable through its Rigidbody.
-	public static GameObject[] Tiles(Transform parent, float spacing, params string[] names)
+	// An object with a kinematic Rigidbody and the script T.
+	public static T Bodied<T>(string name, Transform parent, float x, float y) where T : Component
 	{
-		var tiles = new GameObject[names.Length];
-		for (int i = 0; i < names.Length; i++)
-		{
-			tiles[i] = Quad(names[i], parent, spacing * i, 0, Digits[0]).gameObject;
-			Body(tiles[i]);
-		}
-		return tiles;
+		GameObject go = Obj(name, parent, x, y);
+		Body(go);
+		return go.AddComponent<T>();
+	}
+
+	public static GameObject Prefab(GameObject go) { return StandIn.Host.Prefab(go); }
+
+	// Sets the named fields of the component that it has, as the inspector would.
+	public static T Wire<T>(T component, params (string field, object value)[] values) where T : Component
+	{
+		foreach (var (field, value) in values) component.GetType().GetField(field)?.SetValue(component, value);
+		return component;
 	}
 
 	public static Material[] Digits;
+
+	// The digit materials a counter draws with, in its fields Zero to Nine.
+	public static T DigitMaterials<T>(T counter) where T : Component
+	{
+		string[] names = { "Zero", "One", "Two", "Three", "Four", "Five", "Six", "Seven", "Eight", "Nine" };
+		for (int i = 0; i < 10; i++) Wire(counter, (names[i], Digits[i]));
+		return counter;
+	}
+
+	// The counter's digit tiles, in the fields named, each reachable through its Rigidbody: spaced
+	// along x from the counter, or off screen where the counter's script places them itself.
+	public static GameObject[] Tiles(Component counter, float spacing, params string[] fields)
+	{
+		var tiles = new GameObject[fields.Length];
+		for (int i = 0; i < fields.Length; i++)
+		{
+			tiles[i] = Quad(counter.name + "." + fields[i], counter.transform, spacing * i, spacing == 0 ? 1000 : 0, Digits[0]).gameObject;
+			Body(tiles[i]);
+			Wire(counter, (fields[i], tiles[i]));
+		}
+		return tiles;
+	}
 
 	public static Material[] Materials(params string[] names) { return Array.ConvertAll(names, n => new Material(n)); }
 
@@ -91,9 +118,10 @@ static class Parts
 		return s;
 	}
 
-	public static Fade Fade(Vector3 at)
+	// The full-screen fade, in front of the camera.
+	public static Fade Fade(Camera camera)
 	{
-		Fade f = Add<Fade>("Fade", null, at.x, at.y, typeof(MeshRenderer), typeof(tk2dSprite));
+		Fade f = Add<Fade>("Fade", camera.transform, 0, 0, typeof(MeshRenderer), typeof(tk2dSprite));
 		f.GetComponent<tk2dSprite>().Collection = new tk2dSpriteCollectionData("black");
 		f.per_text = Text("LoadingText", f.transform, 0, 0);
 		f.load_effect = Sprite("LoadEffect", f.transform, 40, -20, "load").gameObject;

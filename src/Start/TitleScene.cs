@@ -8,9 +8,9 @@ static class TitleScene
 {
 	public static void Build()
 	{
-		Camera(0, 0);
+		Camera camera = Camera(0, 0);
 		SoundManager sound = Sound();
-		Fade fade = Fade(Vector3.zero);
+		Fade fade = Fade(camera);
 
 		AdManager ad = Add<AdManager>("AdManager", null, 0, 0);
 		ad.FelloObject = Sprite("FelloObject", ad.transform, 48, -28, "fello").gameObject;

@@ -341,7 +341,8 @@ namespace StandIn
 			return !Quitting;
 		}
 
-		// Each live object that draws inside the main camera's view, then what the last OnGUI drew.
+		// Each live object that draws, inside the main camera's view and not fully transparent, then
+		// what the last OnGUI drew.
 		static void Show(string filter)
 		{
 			Camera camera = Camera.main;
@@ -358,8 +359,9 @@ namespace StandIn
 				else if (go.GetComponent<tk2dTextMesh>() is tk2dTextMesh tt) { what = "\"" + tt.text + "\""; alpha = tt.color.a; }
 				else if (go.GetComponent<tk2dSprite>() is tk2dSprite s) { what = s.SpriteName; alpha = s.color.a; }
 				else { what = r.sharedMaterial?.name ?? "-"; alpha = r.sharedMaterial?.color.a ?? 1; }
+				if (alpha <= 0) continue;
 				Print(go.name + " " + p.x.ToString("F1", CultureInfo.InvariantCulture) + " " + p.y.ToString("F1", CultureInfo.InvariantCulture) +
-				      " " + what + (alpha < 1 ? " a=" + Math.Max(alpha, 0).ToString("F2", CultureInfo.InvariantCulture) : ""));
+				      " " + what + (alpha < 1 ? " a=" + alpha.ToString("F2", CultureInfo.InvariantCulture) : ""));
 			}
 			if (filter == "")
 				foreach (string g in GUI.drawn) Print("gui " + g);

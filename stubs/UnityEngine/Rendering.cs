@@ -63,7 +63,7 @@ namespace UnityEngine
 
 		public void Play()
 		{
-			if (!isPlaying) Host.Print("particles " + name + " play");
+			Host.Print("particles " + name + " play");
 			isPlaying = true;
 		}
 		public void Stop() { isPlaying = false; }
