@@ -285,7 +285,7 @@ public class Result : MonoBehaviour {
 		// Recomputed from numbers.score and the displayed parts on every call, including after the
 		// count-up has ended.
 		total_float =   numbers.score + disp_distance_float*5 + disp_star_float + disp_bigstar_float;
-		disp_total_float = numbers.score;
+		disp_total_float = total_float;
 		State = STATE_TOTAL;
 		return retflg;
 	}

@@ -24,11 +24,14 @@ static class Play
 		Define.DEFINE_WHITE_MODE_FLG = false;
 		if (!registered) Program.Register();
 		registered = true;
-		if (scene != null)
-		{
-			Host.Load(scene);
-			Host.Step(1);
-		}
+		if (scene != null) Load(scene);
+	}
+
+	// Loads the scene and runs its first frame, as the start does.
+	public static void Load(string scene)
+	{
+		Host.Load(scene);
+		Host.Step(1);
 	}
 
 	// Runs the commands and gives back what they printed.
@@ -42,6 +45,14 @@ static class Play
 	public static T Get<T>(string name) where T : Component { return Host.Find(name).GetComponent<T>(); }
 
 	public static string Text(string name) { return Get<TextMesh>(name).text; }
+
+	public static string Sprite(string name)
+	{
+		tk2dSprite s = Get<tk2dSprite>(name);
+		return s.Collection.spriteNames[s.spriteId];
+	}
+
+	public static bool Live(string name) { return Host.Find(name) != null; }
 
 	public static void NoErrors() { Assert.DoesNotContain(Host.Log, l => l.StartsWith("error")); }
 }

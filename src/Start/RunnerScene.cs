@@ -92,7 +92,7 @@ static class RunnerScene
 		WhiteMode block = Sprite("Block", null, 0, -20, "chalk_base", "chalk_base_white").gameObject.AddComponent<WhiteMode>();
 		block.sprite = block.GetComponent<tk2dSprite>();
 		for (int i = 0; i < 3; i++)
-			Wire(Quad("BackGround" + (i + 1), null, 113.6f * (i - 1), 0, new Material("background")).gameObject.AddComponent<BackGround>(),
+			Wire(Quad("BackGround" + (i + 1), null, 113.6f * i, 0, new Material("background")).gameObject.AddComponent<BackGround>(),
 				("camera_object", camera.gameObject), ("player", player), ("normal_material", new Material("background")),
 				("ex_material", new Material("background_ex")), ("white_material", new Material("background_white")));
 

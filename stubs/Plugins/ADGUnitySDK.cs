@@ -1,4 +1,5 @@
 // Stand-in for the ADG banner ad SDK: each call prints; the banner keeps its shown state and place.
+// initADG puts the banner up, as AdManager expects.
 using StandIn;
 
 public static class ADGUnitySDK
@@ -12,7 +13,7 @@ public static class ADGUnitySDK
 		place = "";
 	}
 
-	public static void initADG() { Host.Print("ADG: initADG"); }
+	public static void initADG() { shown = true; Host.Print("ADG: initADG"); }
 	public static void showADG() { shown = true; Host.Print("ADG: showADG"); }
 	public static void resumeADG() { Host.Print("ADG: resumeADG"); }
 	public static void pauseADG() { Host.Print("ADG: pauseADG"); }
