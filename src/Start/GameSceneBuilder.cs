@@ -25,6 +25,7 @@ static class GameSceneBuilder
 		Quad("Score_heri", p1.transform, -50, -57, new Material("score")).gameObject.AddComponent<Score_heri>().numbers = numbers;
 		Label("1P", p2.transform, -50, -57, "1P", "1P");
 		Label("2P", p2.transform, 15, -57, "2P", "2P");
+		Tiles(DigitMaterials(Bodied<Numbers2P>("Numbers2P", p2.transform, -10, -57)), 0, "Ones", "Tens", "Hundreds", "Thousands", "TenThousands");
 
 		// The runner's star counts, which Result reads, off screen.
 		Score score = Add<Score>("Score", null, 0, 1000);

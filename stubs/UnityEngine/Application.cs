@@ -10,9 +10,9 @@ using StandIn;
 
 namespace UnityEngine
 {
-	public enum RuntimePlatform { OSXEditor, WindowsEditor, IPhonePlayer, Android }
-	public enum SystemLanguage { English, Japanese, Korean, Chinese, French, German, Spanish, Unknown }
-	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+	public enum RuntimePlatform { Android }
+	public enum SystemLanguage { English, Japanese }
+	public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }
 
 	public static class Application
 	{
@@ -31,10 +31,7 @@ namespace UnityEngine
 		public static void Quit() { Host.Quit(); }
 	}
 
-	public class AsyncOperation
-	{
-		public bool isDone;
-	}
+	public class AsyncOperation { }
 
 	public struct Resolution
 	{
@@ -60,21 +57,19 @@ namespace UnityEngine
 		public static float realtimeSinceStartup { get { return frames * 0.02f; } }
 	}
 
-	public enum KeyCode { None, Escape, Space, Return, Menu }
+	public enum KeyCode { None, Escape }
 
 	public static class Input
 	{
-		internal static readonly HashSet<KeyCode> down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>(), held = new HashSet<KeyCode>();
-		internal static bool mouseDown, mouseUp, mouseHeld;
+		internal static readonly HashSet<KeyCode> down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
+		internal static bool mouseDown, mouseUp;
 
 		public static Vector3 mousePosition;
 
 		public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
 		public static bool GetKeyUp(KeyCode key) { return up.Contains(key); }
-		public static bool GetKey(KeyCode key) { return held.Contains(key); }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && mouseDown; }
 		public static bool GetMouseButtonUp(int button) { return button == 0 && mouseUp; }
-		public static bool GetMouseButton(int button) { return button == 0 && mouseHeld; }
 
 		// Presses and releases last one frame.
 		internal static void EndFrame()

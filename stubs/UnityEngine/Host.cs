@@ -305,9 +305,7 @@ namespace StandIn
 				{
 					if (!Enum.TryParse(rest, true, out KeyCode key)) { Print("unknown key " + rest); break; }
 					Input.down.Add(key);
-					Input.held.Add(key);
 					Step(1);
-					Input.held.Remove(key);
 					Input.up.Add(key);
 					Step(1);
 					break;
@@ -319,7 +317,6 @@ namespace StandIn
 					bool down = p.Length > 2 && p[2] == "down";
 					Input.mouseDown = down;
 					Input.mouseUp = !down;
-					Input.mouseHeld = down;
 					Step(1);
 					break;
 				}

@@ -15,23 +15,18 @@ namespace UnityEngine
 		public Vector3 angularVelocity;
 		public bool useGravity = true;
 		public bool isKinematic;
-		public float mass = 1;
 		bool sleeping;
 
 		public Vector3 position { get { return transform.position; } set { transform.position = value; } }
 		public Quaternion rotation { get { return transform.rotation; } set { transform.rotation = value; } }
 
+		// A body of mass 1: a force or acceleration acts over one fixed step, an impulse or velocity
+		// change at once.
 		public void AddForce(Vector3 force, ForceMode mode)
 		{
 			sleeping = false;
-			float dt = Time.fixedDeltaTime;
-			switch (mode)
-			{
-				case ForceMode.Force: velocity += force * (dt / mass); break;
-				case ForceMode.Acceleration: velocity += force * dt; break;
-				case ForceMode.Impulse: velocity += force / mass; break;
-				default: velocity += force; break;
-			}
+			bool overStep = mode == ForceMode.Force || mode == ForceMode.Acceleration;
+			velocity += overStep ? force * Time.fixedDeltaTime : force;
 		}
 
 		public void Sleep()
@@ -94,14 +89,11 @@ namespace UnityEngine
 	{
 		public Collider collider;
 		public GameObject gameObject { get { return collider.gameObject; } }
-		public Transform transform { get { return collider.transform; } }
 	}
 
 	public struct RaycastHit
 	{
 		public Collider collider;
-		public Vector3 point;
-		public float distance;
 	}
 
 	public static class LayerMask
@@ -173,7 +165,7 @@ namespace UnityEngine
 				    !Slab(ray.origin.y, ray.direction.y, min.y, max.y, ref near, ref far) ||
 				    !Slab(ray.origin.z, ray.direction.z, min.z, max.z, ref near, ref far) || near >= best) continue;
 				best = near;
-				hit = new RaycastHit { collider = c, distance = near, point = ray.origin + ray.direction * near };
+				hit = new RaycastHit { collider = c };
 			}
 			return hit.collider != null;
 		}
