@@ -86,6 +86,7 @@ public class GameSceneTests
 		string[] before = Play.Do("show (Clone)");
 		Play.Do("step 25");
 		string[] after = Play.Do("show (Clone)");
+		Assert.Equal(before.Length, after.Length);
 		float X(string line) => float.Parse(line.Split(' ')[1], System.Globalization.CultureInfo.InvariantCulture);
 		var moves = before.Zip(after, (b, a) => X(a) - X(b)).ToArray();
 		Assert.Contains(moves, m => m < -3);

@@ -124,9 +124,16 @@ namespace StandIn
 			if (b.enabled && !b.destroyed) Messages.Send(b, "OnEnable");
 		}
 
+		// The object and those below it that are active themselves went live or stopped being live.
+		// While a scene is built, the load wakes what is live at its end.
 		internal static void LiveChanged(GameObject go, bool live)
 		{
+			if (waking != null) return;
 			foreach (GameObject g in Hierarchy(go).ToList())
+			{
+				bool active = true;
+				for (GameObject a = g; a != go; a = a.transform.parent.gameObject) active &= a.activeSelf;
+				if (!active) continue;
 				foreach (Component c in g.components.ToArray())
 					if (c is MonoBehaviour b && b.enabled)
 					{
@@ -134,6 +141,7 @@ namespace StandIn
 						else if (!b.awoken) Wake(b);
 						else Messages.Send(b, "OnEnable");
 					}
+			}
 		}
 
 		internal static void KeepOnLoad(UnityEngine.Object o)
@@ -282,8 +290,8 @@ namespace StandIn
 			return text;
 		}
 
-		// Runs one command line; false once the program is to end.
-		public static bool Execute(string line)
+		// Runs one command line.
+		public static void Execute(string line)
 		{
 			string[] word = line.Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
 			string rest = word.Length > 1 ? word[1].Trim().Trim('"') : "";
@@ -335,7 +343,6 @@ namespace StandIn
 				case "show": Show(rest); break;
 				default: Print("unknown command " + word[0]); break;
 			}
-			return !Quitting;
 		}
 
 		// Each live object that draws, inside the main camera's view and not fully transparent, then
