@@ -1,6 +1,6 @@
-// Parts: what the scene builders share: objects made as the Unity editor would make them (a renderer
-// with a material for what draws, a kinematic Rigidbody where a script reaches for one), and the
-// parts every scene of the tank game holds (camera, SoundManager, Fade, digit materials).
+// What the scene builders share: objects made as the Unity editor would make them (a renderer with a
+// material for what draws, a kinematic Rigidbody where a script reaches for one), and the parts
+// every scene of the tank game holds (camera, SoundManager, Fade, digit materials).
 using System;
 using UnityEngine;
 
@@ -76,7 +76,8 @@ static class Parts
 		return component;
 	}
 
-	public static Material[] Digits;
+	// The digit materials, assets shared by every scene.
+	public static readonly Material[] Digits = Materials("0", "1", "2", "3", "4", "5", "6", "7", "8", "9");
 
 	// The digit materials a counter draws with, in its fields Zero to Nine.
 	public static T DigitMaterials<T>(T counter) where T : Component
@@ -111,7 +112,6 @@ static class Parts
 
 	public static SoundManager Sound()
 	{
-		Digits = Materials("0", "1", "2", "3", "4", "5", "6", "7", "8", "9");
 		SoundManager s = Add<SoundManager>("SoundManager", null, 0, 0, typeof(AudioSource));
 		s.clips = Array.ConvertAll(new[] { "siren", "se_siren3", "voice", "se_tank_hit", "se_tank_shot", "se_gameover",
 			"se_push", "se_cannon_ride", "se_cannon_shot", "bgm_tank" }, n => new AudioClip(n));
