@@ -28,10 +28,9 @@ public class Fade : MonoBehaviour {
 		load_effect.SetActive(false);
 		//端末の言語判定
 		string lang = Application.systemLanguage.ToString();
-		// The text is chosen from the device language, but nothing on this screen displays
-		// load_text.
 		if(lang == "Japanese") load_text = "ロード中";
 		else load_text = "Loading";
+		per_text.text = load_text;
 	}
 
 	void Update(){

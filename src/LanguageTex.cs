@@ -12,5 +12,7 @@ public class LanguageTex : MonoBehaviour
 	  // Needs a tk2dSprite on the same object.
 	  sprite = gameObject.GetComponent<tk2dSprite>();
 	  string name = Application.systemLanguage.ToString();
+	  if(name == "Japanese") sprite.spriteId = sprite.GetSpriteIdByName(Japanese);
+	  else sprite.spriteId = sprite.GetSpriteIdByName(English);
 	}
 }

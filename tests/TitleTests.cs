@@ -21,6 +21,7 @@ public class TitleTests
 		Assert.Contains("SoundOnOff -24.0 28.0 \"On\"", screen);
 		Assert.Contains(screen, l => l.StartsWith("PlayCountText") && l.EndsWith("\"0\""));
 		Assert.DoesNotContain(screen, l => l.StartsWith("BestScoreText"));
+		Assert.Contains("Logo 0.0 18.0 logo_en", screen);
 
 		Play.Start(null, "Japanese");
 		PlayerPrefs.SetString("RankingScore1", "1234");
@@ -32,6 +33,7 @@ public class TitleTests
 		Assert.Contains("SoundOnOff -24.0 28.0 \"オン\"", screen);
 		Assert.Contains(screen, l => l.StartsWith("PlayCountText") && l.EndsWith("\"3回\""));
 		Assert.Contains("BestScoreText 44.0 28.0 \"1234点\"", screen);
+		Assert.Contains("Logo 0.0 18.0 logo_ja", screen);
 		Play.NoErrors();
 	}
 
@@ -148,6 +150,7 @@ public class TitleTests
 		Play.Do("tap TitleBase ClickGoGameSceneHrd", "step 5");
 		Assert.Equal(Define.DEFINE_HARD_MODE, Define.GAME_MODE);
 		Assert.True(Play.Get<tk2dSprite>("Fade").color.a > 0.4f);
+		Assert.Contains(Play.Do("show Loading"), l => l.StartsWith("LoadingText 0.0 0.0 \"Loading\" a=0.5"));
 		Play.Do("step 10");
 		Assert.False(Play.Live("TitleBase"));
 		Assert.True(Play.Live("Tank"));
