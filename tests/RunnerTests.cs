@@ -61,8 +61,7 @@ public class RunnerTests
 		Play.Start("Runner");
 		Play.Do("mouse 668 420 down", "step 3", "mouse 768 420 up");
 		Assert.Equal(Camera.main.ScreenToWorldPoint(new Vector3(668, 420, 0)).x, Host.Find("TouchPosition").transform.position.x, 3);
-		Play.Do("tap LineGauge PlusPoint -0.25", "step");
-		Assert.Equal(0.75f, Host.Find("Gauge").transform.localScale.x, 3);
+		Assert.Contains(Play.Do("tap LineGauge PlusPoint -0.25", "step", "show Gauge"), l => l.StartsWith("Gauge ") && l.EndsWith(" gauge s=0.75,1.00"));
 
 		Play.Do("tap Score AddScore Star", "tap GoalMessage StartMessage", "step 160");
 		Assert.True(Play.Live("Result"));

@@ -364,11 +364,16 @@ namespace StandIn
 				else if (go.GetComponent<tk2dSprite>() is tk2dSprite s) { what = s.SpriteName; alpha = s.color.a; }
 				else { what = r.sharedMaterial?.name ?? "-"; alpha = r.sharedMaterial?.color.a ?? 1; }
 				if (alpha <= 0) continue;
-				Print(go.name + " " + p.x.ToString("F1", CultureInfo.InvariantCulture) + " " + p.y.ToString("F1", CultureInfo.InvariantCulture) +
-				      " " + what + (alpha < 1 ? " a=" + alpha.ToString("F2", CultureInfo.InvariantCulture) : ""));
+				Vector3 scale = go.transform.lossyScale, e = go.transform.eulerAngles;
+				string size = scale.x == scale.y ? (scale.x == 1 ? "" : " s=" + F(scale.x, "F2")) : " s=" + F(scale.x, "F2") + "," + F(scale.y, "F2");
+				string turn = string.Join(",", new[] { e.x, e.y, e.z }.Select(a => F((float)Math.Round(a) % 360, "F0")));
+				Print(go.name + " " + F(p.x, "F1") + " " + F(p.y, "F1") + " " + what + (alpha < 1 ? " a=" + F(alpha, "F2") : "") + size +
+				      (turn == "0,0,0" ? "" : " r=" + turn));
 			}
 			if (filter == "")
 				foreach (string g in GUI.drawn) Print("gui " + g);
 		}
+
+		static string F(float value, string format) { return value.ToString(format, CultureInfo.InvariantCulture); }
 	}
 }
