@@ -265,8 +265,8 @@ public class Jet_stels : MonoBehaviour {
 						dead = true;
 						sound_manager.PlayOneShot(SoundManager.SE_TANK_HIT);
 						
-						// Single-player scoring uses 200 for the first hit of a combo and 250 for
-						// each one after it.
+						// Single-player scoring uses 200, 250 and 300 for the first three hits of a
+						// combo and 250 for each one after them.
 						if (numbers.combo == 0)
 						{
 							Rigidbody new_hit =
@@ -283,7 +283,7 @@ public class Jet_stels : MonoBehaviour {
 						{
 							Rigidbody new_great =
 								Instantiate(great, transform.position + new Vector3(0, 0, -0.5f), transform.rotation) as Rigidbody;
-							numbers.score += 250;
+							numbers.score += 300;
 						}
 						if (numbers.combo >= 3)
 						{

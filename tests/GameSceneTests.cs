@@ -99,12 +99,13 @@ public class GameSceneTests
 	public void OneShellDownsAircraftInACombo()
 	{
 		Game();
-		GameObject[] jets = new[] { 10f, 20f, 30f, 40f }.Select(dy => OnShellPath("jet_blue", "Houtou", dy)).ToArray();
+		string[] kinds = { "jet_blue", "jet_blue", "jet_stels", "jet_blue" };
+		GameObject[] jets = kinds.Select((kind, i) => OnShellPath(kind, "Houtou", 10 * (i + 1))).ToArray();
 		Play.Do("tap Bullet ShootL");
 		StepUntil(() => Play.Get<Numbers>("Numbers").score == 1000, 60);
 		Assert.True(Play.Live("hit(Clone)") && Play.Live("nice(Clone)") && Play.Live("great(Clone)") && Play.Live("excellent(Clone)"));
 		Assert.Equal(4, Host.Log.Count(l => l == "sound se_tank_hit"));
-		Assert.All(jets, j => Assert.True(j.GetComponent<Jet_blue>().dead));
+		Assert.All(jets, j => Assert.True(j.GetComponent<Jet_blue>()?.dead ?? j.GetComponent<Jet_stels>().dead));
 		Play.Do("step 60");
 		Assert.True(jets[0].transform.localScale.x < 1.71f * 0.5f);
 		Assert.True(jets[0].transform.position.y < -80);
