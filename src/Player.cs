@@ -276,6 +276,7 @@ public class Player : MonoBehaviour
 		PlayerState=STATE_RESULT;
 		gameover_message.StartMessage();
 		rigidbody.velocity = Vector3.zero;
+		Instantiate(dead_anime, transform.position, transform.rotation);
 		
 		// Deactivating the player also stops its physics callbacks. The magnet area is hidden with
 		// it.

@@ -217,6 +217,9 @@ public class Result : MonoBehaviour {
 		// Starts from numbers.score; the three parts are added as their phases finish.
 		total_float       = numbers.score;
 		
+		// The runner's distance; the tank game has no player.
+		if( player != null ) distance_float = player.Distance;
+		
 		disp_distance_plus    = distance_float/30;
 		disp_star_plus        = star_float/30;
 		disp_star_num_plus    = star_num_float/30;

@@ -3,6 +3,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using StandIn;
 using UnityEngine;
 using Xunit;
@@ -22,6 +23,7 @@ static class Play
 		Host.Reset();
 		Define.GAME_MODE = Define.DEFINE_NORMAL_MODE;
 		Define.DEFINE_WHITE_MODE_FLG = false;
+		typeof(AdManager).GetField("instance_", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 		if (!registered) Program.Register();
 		registered = true;
 		if (scene != null) Load(scene);

@@ -27,16 +27,22 @@ public class RunnerTests
 	public void ANeedleKillsAnUnshieldedPlayerAndTheShieldDestroysAnAlien()
 	{
 		Play.Start("Runner");
-		Play.Do("tap Player Acceleration", "step 100");
+		Play.Do("step 30");
+		Assert.False(PlayerPrefs.HasKey("LongestRecord"));
+		Play.Do(Touch, "step 2", "tap Player Acceleration", "step 100");
 		Assert.False(Play.Live("Player"));
 		Assert.InRange(PlayerPrefs.GetFloat("LongestRecord"), 36, 38);
+		Vector3 body = Host.Find("DeadAnime(Clone)").transform.position;
+		Assert.Equal(PlayerPrefs.GetFloat("LongestRecord"), body.x);
 		Assert.Single(Host.Log, "particles PlayerDeadParticle play");
 		Assert.Contains("sound se_gameover", Host.Log);
 		float x = Host.Find("GameOverMessage").transform.position.x;
 		Play.Do("step 10");
 		Assert.Equal(x - 30, Host.Find("GameOverMessage").transform.position.x, 3);
-		Play.Do("step 100");
+		Play.Do("step 200");
 		Assert.True(Play.Live("Result"));
+		Assert.Equal(body, Host.Find("DeadAnime(Clone)").transform.position);
+		Assert.Equal(new[] { "36km", "183" }, new[] { Play.Text("Distance"), Play.Text("Total") });
 
 		Play.Start("Runner");
 		Play.Do(Touch, "step 2", "tap Player Invincible 3", "step");
@@ -70,6 +76,8 @@ public class RunnerTests
 		Play.Do("step 60");
 		Assert.Equal("50", Play.Text("Total"));
 		Assert.Equal("1", PlayerPrefs.GetString("PlayCount"));
+		Play.Do("tap Result ClickTitleBt", "step 15");
+		Assert.True(Play.Live("TitleBase"));
 		Play.NoErrors();
 	}
 }

@@ -118,6 +118,19 @@ static class Parts
 		return s;
 	}
 
+	// The ad banner's manager, which the first scene that holds it keeps for the rest of the run.
+	public static void Ads()
+	{
+		AdManager ad = Add<AdManager>("AdManager", null, 0, 0);
+		ad.FelloObject = Sprite("FelloObject", ad.transform, 48, -28, "fello").gameObject;
+		ad.START_FELLO_STATE = true;
+		ad.m_IconSetting = new AdManager.AdIconSetting();
+		ad.m_BannerSetting = new AdManager.AdBannerSetting
+		{
+			START_BANNER_VIEWFLG = true, DEFFALT_AD_BANNER_X = AdManager.Pos_X.CENTER, DEFFALT_AD_BANNER_Y = AdManager.Pos_Y.TOP,
+		};
+	}
+
 	// The full-screen fade, in front of the camera.
 	public static Fade Fade(Camera camera)
 	{

@@ -13,6 +13,7 @@ static class RunnerScene
 		Camera camera = Camera(0, 0);
 		SoundManager sound = Sound();
 		Fade fade = Fade(camera);
+		Ads();
 		Transform hud = camera.transform;
 
 		GameObject body = Obj("Player", null, 0, 10, typeof(MeshRenderer), typeof(Rigidbody), typeof(SphereCollider));
@@ -63,9 +64,9 @@ static class RunnerScene
 		goal.fade = fade;
 		goal.result = result;
 
-		DeadAnime dead = player.dead_anime = Sprite("DeadAnime", null, -20, 10, "player_dash1", "player_dash1_white", "droid_dash1",
-			"droid_dash1_white").gameObject.AddComponent<DeadAnime>();
-		dead.gameObject.AddComponent<Rigidbody>();
+		GameObject dead = Prefab(Sprite("DeadAnime", null, 0, 0, "player_dash1", "player_dash1_white", "droid_dash1", "droid_dash1_white").gameObject);
+		dead.AddComponent<Rigidbody>();
+		player.dead_anime = dead.AddComponent<DeadAnime>();
 		PlayerDeadParticle dead_particle = Add<PlayerDeadParticle>("PlayerDeadParticle", null, 0, 0, typeof(ParticleSystem));
 		dead_particle.particle = dead_particle.GetComponent<ParticleSystem>();
 		dead_particle.player = player;

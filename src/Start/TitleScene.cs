@@ -12,14 +12,7 @@ static class TitleScene
 		SoundManager sound = Sound();
 		Fade fade = Fade(camera);
 
-		AdManager ad = Add<AdManager>("AdManager", null, 0, 0);
-		ad.FelloObject = Sprite("FelloObject", ad.transform, 48, -28, "fello").gameObject;
-		ad.START_FELLO_STATE = true;
-		ad.m_IconSetting = new AdManager.AdIconSetting();
-		ad.m_BannerSetting = new AdManager.AdBannerSetting
-		{
-			START_BANNER_VIEWFLG = true, DEFFALT_AD_BANNER_X = AdManager.Pos_X.CENTER, DEFFALT_AD_BANNER_Y = AdManager.Pos_Y.TOP,
-		};
+		Ads();
 
 		GameObject screens = Obj("Screens", null, 0, 0);
 		Transform title = Obj("TitleScene", screens.transform, 0, 0).transform;
