@@ -86,7 +86,6 @@ public class Pause : MonoBehaviour {
 	private void VisibleWebView()
 	{
 		// The web view is shown only with a network connection but hidden unconditionally.
-		// activity must be set before any of these calls.
 		if( Application.internetReachability != NetworkReachability.NotReachable )
 		{
 			activity.Call("webViewVisible", activity, true);

@@ -168,6 +168,7 @@ public class GameSceneTests
 		Assert.Equal(new[] { "gold_crown", "gold_crown", "silver_crown" }, new[] { "Crown1", "Crown2", "Crown3" }.Select(c => Play.Get<Renderer>(c).sharedMaterial.name));
 		Assert.Equal("25000", PlayerPrefs.GetString("RankingScore1"));
 		Assert.Equal(1, PlayerPrefs.GetInt("WhiteModePop"));
+		Assert.Equal(1, PlayerPrefs.GetInt("FirstPlay"));
 		Assert.Equal("25000", Play.Text("Total"));
 		Play.NoErrors();
 	}

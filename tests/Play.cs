@@ -13,10 +13,12 @@ using Xunit;
 static class Play
 {
 	static bool registered;
+	static readonly string prefs = Path.Combine(Path.GetTempPath(), "Game.Tests-PlayerPrefs.txt");
 
 	public static void Start(string scene = "Title", string language = "English", int seed = 1)
 	{
-		Environment.SetEnvironmentVariable("UNITY_PREFS", Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt"));
+		File.Delete(prefs);
+		Environment.SetEnvironmentVariable("UNITY_PREFS", prefs);
 		Environment.SetEnvironmentVariable("UNITY_LANGUAGE", language);
 		Environment.SetEnvironmentVariable("UNITY_SEED", seed.ToString());
 		Host.Out = TextWriter.Null;

@@ -6,7 +6,7 @@ namespace StandIn
 {
 	public class UnityPlayerActivity
 	{
-		bool sendScoreFlg, accessFlg;
+		bool sendScoreFlg;
 		string rankingData;
 
 		public void webViewVisible(object activity, bool visible) { }
@@ -21,14 +21,12 @@ namespace StandIn
 		}
 		public bool GetSendScoreFlg() { return sendScoreFlg; }
 
-		// The server answers at once: the access flag is up only while a request waits.
+		// The server answers at once, so no request ever waits and the access flag stays down.
 		public void CallStartRanking(int kind)
 		{
-			accessFlg = true;
 			rankingData = RankingServer.Ranking(kind);
-			accessFlg = false;
 		}
-		public bool GetAccessFlg() { return accessFlg; }
+		public bool GetAccessFlg() { return false; }
 		public string GetRankingData() { return rankingData; }
 	}
 }

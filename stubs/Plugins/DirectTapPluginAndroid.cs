@@ -69,15 +69,14 @@ public static class DirectTapPluginAndroid
 
 	public class ScreenOf<T> : Builder<T> where T : ScreenOf<T>
 	{
-		bool useListener, noWait;
-		public T SetUseListener(bool use) { useListener = use; return Set("UseListener", use); }
+		bool noWait;
+		public T SetUseListener(bool use) { return Set("UseListener", use); }
 		public T SetNoWait(bool no) { noWait = no; return Set("NoWait", no); }
 
 		// No ad to show: a screen that waits says so first.
 		public void Show()
 		{
 			Print(typeof(T).Name + ".Show");
-			if (!useListener) return;
 			if (!noWait) onStartWaiting?.Invoke();
 			onShowNotPossible?.Invoke(NO_APPLICATIONS);
 			if (this is FinishScreen && isQuitOnShowNotPossible != null && isQuitOnShowNotPossible(NO_APPLICATIONS)) Application.Quit();

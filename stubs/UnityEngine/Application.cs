@@ -57,7 +57,7 @@ namespace UnityEngine
 		public static float realtimeSinceStartup { get { return frames * 0.02f; } }
 	}
 
-	public enum KeyCode { None, Escape }
+	public enum KeyCode { Escape }
 
 	public static class Input
 	{
@@ -86,8 +86,7 @@ namespace UnityEngine
 		public static void LogError(object message) { Host.Print("error: " + message); }
 	}
 
-	// One line a key in the file: KEY, a tab, int, float or string, a tab, the value (tabs, line
-	// breaks and backslashes in strings written as \t, \n and \\).
+	// One line a key in the file: KEY, a tab, int, float or string, a tab, the value.
 	public static class PlayerPrefs
 	{
 		static string file;
@@ -104,7 +103,7 @@ namespace UnityEngine
 				if (p.Length != 3) continue;
 				values[p[0]] = p[1] == "int" ? int.Parse(p[2], CultureInfo.InvariantCulture)
 					: p[1] == "float" ? float.Parse(p[2], CultureInfo.InvariantCulture)
-					: (object)Unescape(p[2]);
+					: (object)p[2];
 			}
 		}
 
@@ -117,23 +116,10 @@ namespace UnityEngine
 			{
 				string type = kv.Value is int ? "int" : kv.Value is float ? "float" : "string";
 				string text = kv.Value is float f ? f.ToString("R", CultureInfo.InvariantCulture)
-					: kv.Value is int i ? i.ToString(CultureInfo.InvariantCulture) : Escape((string)kv.Value);
+					: kv.Value is int i ? i.ToString(CultureInfo.InvariantCulture) : (string)kv.Value;
 				lines.Add(kv.Key + "\t" + type + "\t" + text);
 			}
 			File.WriteAllLines(file, lines);
-		}
-
-		static string Escape(string s) { return s.Replace("\\", "\\\\").Replace("\t", "\\t").Replace("\n", "\\n"); }
-		static string Unescape(string s)
-		{
-			var b = new System.Text.StringBuilder();
-			for (int i = 0; i < s.Length; i++)
-			{
-				if (s[i] != '\\' || i + 1 == s.Length) { b.Append(s[i]); continue; }
-				char c = s[++i];
-				b.Append(c == 't' ? '\t' : c == 'n' ? '\n' : c);
-			}
-			return b.ToString();
 		}
 
 		public static int GetInt(string key, int defaultValue = 0) { return Get(key, defaultValue); }

@@ -85,7 +85,7 @@ namespace UnityEngine
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public |
 				                                    BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if (f.IsNotSerialized) continue;
+					if (f.IsDefined(typeof(NonSerializedAttribute), false)) continue;
 					f.SetValue(to, Remap(f.GetValue(from), map));
 				}
 			}

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's physics: Rigidbody motion (gravity, AddForce's modes, Sleep),
+// Stand-in for the Unity engine's physics: Rigidbody motion (gravity, AddForce, Sleep),
 // box and sphere colliders taken as axis-aligned boxes, trigger and collision messages (Enter
 // once, Stay each step, Exit on parting), Physics.Raycast and layers. No collision response.
 using System;
@@ -7,7 +7,7 @@ using StandIn;
 
 namespace UnityEngine
 {
-	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+	public enum ForceMode { VelocityChange }
 
 	public class Rigidbody : Component
 	{
@@ -20,13 +20,11 @@ namespace UnityEngine
 		public Vector3 position { get { return transform.position; } set { transform.position = value; } }
 		public Quaternion rotation { get { return transform.rotation; } set { transform.rotation = value; } }
 
-		// A body of mass 1: a force or acceleration acts over one fixed step, an impulse or velocity
-		// change at once.
+		// A velocity change acts at once.
 		public void AddForce(Vector3 force, ForceMode mode)
 		{
 			sleeping = false;
-			bool overStep = mode == ForceMode.Force || mode == ForceMode.Acceleration;
-			velocity += overStep ? force * Time.fixedDeltaTime : force;
+			velocity += force;
 		}
 
 		public void Sleep()
@@ -49,14 +47,13 @@ namespace UnityEngine
 	{
 		public bool enabled = true;
 		public bool isTrigger;
-		public Vector3 center;
 
 		internal virtual Vector3 Extents { get { return Vector3.zero; } }
 
 		internal void Box(out Vector3 min, out Vector3 max)
 		{
 			Vector3 s = transform.lossyScale;
-			Vector3 c = transform.position + Vector3.Scale(center, s);
+			Vector3 c = transform.position;
 			Vector3 e = Vector3.Scale(Extents, new Vector3(Math.Abs(s.x), Math.Abs(s.y), Math.Abs(s.z)));
 			min = c - e;
 			max = c + e;
