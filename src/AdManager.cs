@@ -90,12 +90,13 @@ public class AdManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Applies the inspector defaults once: visibility, then position, then the promo object.
+	/// Applies the inspector defaults once: position, then visibility (positioning shows the
+	/// banner, so a start-hidden setting hides it again), then the promo object.
 	/// </summary>
 	void Start ()
     {
-		ShowAdBanner(m_BannerSetting.START_BANNER_VIEWFLG);
 		SetBannerPos(m_BannerSetting.DEFFALT_AD_BANNER_X, m_BannerSetting.DEFFALT_AD_BANNER_Y);
+		ShowAdBanner(m_BannerSetting.START_BANNER_VIEWFLG);
         SetFelloState(this.START_FELLO_STATE);   
 	}
 

@@ -4,10 +4,10 @@ using UnityEngine;
 public class Tips : MonoBehaviour {
 	
 	/// <summary>
-	/// Random.Range with int arguments excludes the upper bound, so only indices 0 to 11 are picked
-	/// although each table holds 13 entries.
+	/// Random.Range with int arguments excludes the upper bound, so this is the number of entries
+	/// in each table, 13, and indices 0 to 12 are picked.
 	/// </summary>
-	int TipsNum = 12; // TipsMAX値
+	int TipsNum = 13; // TipsMAX値
 	
 	//日本語TIPS用
 	string[,] tips_text_japanese = new string[,] {

@@ -43,7 +43,7 @@ public class WorldRanking : MonoBehaviour {
 		if(world_rank == null) return;
 		
 		// Expected format: comma-separated entries, each "score name" separated by a single space;
-		// data[1] throws if an entry has no space.
+		// an entry with no space, such as the empty one after a trailing comma, ends the list.
 		string[] data_list = world_rank.Split (',');
 		for(int r=0;r<data_list.Length;r++) {
 			if(data_list[r] == null) break;
@@ -52,6 +52,7 @@ public class WorldRanking : MonoBehaviour {
 			
 			string rank = data_list[r];
 			string[] data = rank.Split (' ');
+			if(data.Length < 2) break;
 			
 			if(language == "Japanese") {
 				rank_data_list[r].SetRankData((r+1)+"位",""+data[1],data[0]+"点");

@@ -35,6 +35,14 @@ public class TitleTests
 		Assert.Contains("BestScoreText 44.0 28.0 \"1234点\"", screen);
 		Assert.Contains("Logo 0.0 18.0 logo_ja", screen);
 		Play.NoErrors();
+
+		// An AdManager set in the inspector to start with the banner hidden keeps it hidden.
+		Play.Start(null);
+		Host.Load("Runner");
+		Host.Find("AdManager").GetComponent<AdManager>().m_BannerSetting.START_BANNER_VIEWFLG = false;
+		Host.Step(1);
+		Assert.False(ADGUnitySDK.shown);
+		Assert.Equal("CENTER TOP", ADGUnitySDK.place);
 	}
 
 	[Fact]
@@ -81,13 +89,13 @@ public class TitleTests
 		Play.Start();
 		Assert.Contains("activity.CallStartRanking(224)", Play.Do("tap TitleBase ClickGoWorldRankingScene", "step 16"));
 		Assert.Equal("-", Play.Text("WorldRank1Num"));
-		foreach (var (name, score) in new[] { ("　Bob", 500), ("　Ann", 700), ("　Cy", 600), ("　Di", 100) })
+		foreach (var (name, score) in new[] { ("　Bob", 500), ("　Ann", 700), ("　Cy", 600), ("　Di", 100), ("　Ed,", 50) })
 			UnityPlayer.currentActivity.Call("CallSendScore", 224, name, score);
 		Play.Load("Title");
 		Play.Do("tap TitleBase ClickGoWorldRankingScene", "step 16");
-		string[] rows = Enumerable.Range(1, 4).Select(i => Play.Text("WorldRank" + i + "Num") + " " + Play.Text("WorldRank" + i + "Name") + " " + Play.Text("WorldRank" + i + "Score")).ToArray();
-		Assert.Equal(new[] { "1st 　Ann 700pt", "2nd 　Cy 600pt", "3rd 　Bob 500pt", "4th 　Di 100pt" }, rows);
-		Assert.Equal("-", Play.Text("WorldRank5Num"));
+		string[] rows = Enumerable.Range(1, 5).Select(i => Play.Text("WorldRank" + i + "Num") + " " + Play.Text("WorldRank" + i + "Name") + " " + Play.Text("WorldRank" + i + "Score")).ToArray();
+		Assert.Equal(new[] { "1st 　Ann 700pt", "2nd 　Cy 600pt", "3rd 　Bob 500pt", "4th 　Di 100pt", "5th 　Ed 50pt" }, rows);
+		Assert.Equal("-", Play.Text("WorldRank6Num"));
 		Play.NoErrors();
 	}
 
