@@ -61,7 +61,7 @@ public class Clean : MonoBehaviour
         Vector3 worldpos = this.camera.ScreenToWorldPoint(mouse_pos);
 
         // Every press creates a new marker child that holds the world-space start point of the
-        // drag.
+        // drag; the release destroys it.
         touch_pos_object = new GameObject("TouchPosition");
 
         touch_pos_object.transform.position = worldpos;
@@ -71,7 +71,7 @@ public class Clean : MonoBehaviour
 
     public void MouseButtonUp()
     {
-        
+        Destroy(touch_pos_object);
     }
 
     public void InTouch()

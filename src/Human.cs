@@ -4,10 +4,9 @@ public class Human : MonoBehaviour {
 	public tk2dSprite human;
 	
 	/// <summary>
-	/// Static, so all Human instances share one direction. Each Start resets it, and every turn by
-	/// one instance flips it for all of them.
+	/// Each Human keeps its own direction: Start sets it, and only its own turns flip it.
 	/// </summary>
-	private static float vec_x = -0.7f;
+	private float vec_x = -0.7f;
 	private Vector3 pos_base;
 	// Use this for initialization
 	void Start () {

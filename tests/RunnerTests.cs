@@ -64,9 +64,17 @@ public class RunnerTests
 		Assert.Equal(113.6f * 3, Host.Find("BackGround1").transform.position.x, 3);
 		Assert.Equal(113.6f, Host.Find("BackGround2").transform.position.x, 3);
 
+		// A second human turns at its own bounds, on its own.
 		Play.Start("Runner");
-		Play.Do("mouse 668 420 down", "step 3", "mouse 768 420 up");
+		GameObject first = Host.Find("Human");
+		var second = (GameObject)Object.Instantiate(first, first.transform.position + new Vector3(50, 0, 0), Quaternion.identity);
+		Play.Do("step 100");
+		Assert.Equal(first.transform.rotation, second.transform.rotation);
+
+		Play.Start("Runner");
+		Play.Do("mouse 668 420 down", "step 3");
 		Assert.Equal(Camera.main.ScreenToWorldPoint(new Vector3(668, 420, 0)).x, Host.Find("TouchPosition").transform.position.x, 3);
+		Play.Do("mouse 768 420 up");
 		Assert.Contains(Play.Do("tap LineGauge PlusPoint -0.25", "step", "show Gauge"), l => l.StartsWith("Gauge ") && l.EndsWith(" gauge s=0.75,1.00"));
 
 		Play.Do("tap Score AddScore Star", "tap GoalMessage StartMessage", "step 160");
