@@ -88,9 +88,9 @@ public class Bullet : MonoBehaviour {
 		Shoot ();
 	}
 
-	void OnCollision (Collision collision) {
+	void OnTriggerEnter (Collider collision) {
 		if (collision.gameObject.tag == "Player") {
-			Destroy (collider.gameObject);
+			Destroy (collision.gameObject);
 		}
 	}
 

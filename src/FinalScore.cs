@@ -68,14 +68,14 @@ public class FinalScore : MonoBehaviour {
 		if (score >= 9999999)score = 9999999;
 		if (shown >= 9999999)shown = 9999999;
 		if (shown < score) {
-			// Counts in steps of 100 while the gap is at least 100, then in steps of 10. For
-			// example, a score of 250 is shown as 100, 200, 210, 220, 230, 240, 250.
+			// Counts in steps of 100 while the gap is at least 100, then in steps of 10 that stop at
+			// the score. For example, a score of 250 is shown as 100, 200, 210, 220, 230, 240, 250.
 			if(shown <= score - 100){
 				shown += 100;
 			}
 
 			else{
-				shown += 10;
+				shown = Mathf.Min(shown + 10, score);
 			}
 
 

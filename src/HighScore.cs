@@ -24,15 +24,15 @@ public class HighScore : MonoBehaviour
     {
         if (!PlayerPrefs.HasKey("HighScore_Normal"))
         {
-            PlayerPrefs.SetInt("HighScore", 0);
+            PlayerPrefs.SetInt("HighScore_Normal", 0);
         }
         if (!PlayerPrefs.HasKey("HighScore_Hard"))
         {
-            PlayerPrefs.SetInt("HighScore", 0);
+            PlayerPrefs.SetInt("HighScore_Hard", 0);
         }
         if (!PlayerPrefs.HasKey("HighScore_Special"))
         {
-            PlayerPrefs.SetInt("HighScore", 0);
+            PlayerPrefs.SetInt("HighScore_Special", 0);
         }
         // Only GAME_MODE 0, 1 and 2 have a saved key. Any other mode leaves shown at whatever
         // value was set in the inspector.
@@ -80,25 +80,25 @@ public class HighScore : MonoBehaviour
         {
             H_Ones.transform.position = rigidbody.transform.position;
         }
-        else if (this.shown >= 10)
+        else if (this.shown >= 10 && this.shown < 100)
         {
             H_Tens.transform.position = rigidbody.transform.position;
             H_Ones.transform.position = rigidbody.transform.position + new Vector3(4, 0, 0);
         }
-        else if (this.shown >= 100)
+        else if (this.shown >= 100 && this.shown < 1000)
         {
             H_Hundreds.transform.position = rigidbody.transform.position;
             H_Tens.transform.position = rigidbody.transform.position + new Vector3(4, 0, 0);
             H_Ones.transform.position = rigidbody.transform.position + new Vector3(8, 0, 0);
         }
-        else if (this.shown >= 1000)
+        else if (this.shown >= 1000 && this.shown < 10000)
         {
             H_Thousands.transform.position = rigidbody.transform.position;
             H_Hundreds.transform.position = rigidbody.transform.position + new Vector3(4, 0, 0);
             H_Tens.transform.position = rigidbody.transform.position + new Vector3(8, 0, 0);
             H_Ones.transform.position = rigidbody.transform.position + new Vector3(12, 0, 0);
         }
-        else if (this.shown >= 10000)
+        else if (this.shown >= 10000 && this.shown < 100000)
         {
             H_TenThousands.transform.position = rigidbody.transform.position;
             H_Thousands.transform.position = rigidbody.transform.position + new Vector3(4, 0, 0);
@@ -106,7 +106,7 @@ public class HighScore : MonoBehaviour
             H_Tens.transform.position = rigidbody.transform.position + new Vector3(12, 0, 0);
             H_Ones.transform.position = rigidbody.transform.position + new Vector3(16, 0, 0);
         }
-        else if (this.shown >= 100000)
+        else if (this.shown >= 100000 && this.shown < 1000000)
         {
             H_HundredThousands.transform.position = rigidbody.transform.position;
             H_TenThousands.transform.position = rigidbody.transform.position + new Vector3(4, 0, 0);
@@ -166,8 +166,8 @@ public class HighScore : MonoBehaviour
         {
             this.shown = 9999999;
         }
-        // Counts up 100 per step while at least 100 behind, then 10 per step. For example, 0
-        // toward 250 goes 100, 200, 210, 220, 230, 240, 250.
+        // Counts up 100 per step while at least 100 behind, then 10 per step, stopping at the
+        // total. For example, 0 toward 250 goes 100, 200, 210, 220, 230, 240, 250.
         if (this.shown < finalscore.score)
         {
             if (this.shown <= finalscore.score - 100)
@@ -176,7 +176,7 @@ public class HighScore : MonoBehaviour
             }
             else
             {
-                this.shown += 10;
+                this.shown = Mathf.Min(this.shown + 10, finalscore.score);
             }
         }
         this.number = (this.shown / 1000000) % 10;

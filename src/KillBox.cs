@@ -14,7 +14,7 @@ public class KillBox : MonoBehaviour {
 		
 	}
 	
-	void OnCollision(Collision collision)
+	void OnTriggerEnter(Collider collision)
 	{
 		if (collision.gameObject.tag == "Heri_closs")
 		{

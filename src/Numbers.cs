@@ -39,11 +39,11 @@ public class Numbers : MonoBehaviour
             this.shown = 9999999;
         }
         // Adds a fixed 10 per physics step, so the count speed does not depend on frame rate.
-        // Large gains take time to show: 1000 points needs 100 steps. A score that is not a
-        // multiple of 10 ends at the next multiple above it.
+        // Large gains take time to show: 1000 points needs 100 steps. The last step stops at the
+        // score, so shown never passes it or the clamp.
         if (shown < score)
         {
-            this.shown += 10;
+            this.shown = Mathf.Min(this.shown + 10, score);
         }
         // Each tile's digit is (shown / place) % 10. For example, 2345678 / 1000000 = 2 for the
         // millions tile.

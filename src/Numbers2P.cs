@@ -37,11 +37,11 @@ public class Numbers2P : MonoBehaviour
         {
             this.shown = 99999;
         }
-        // Adds 10 per fixed step. A score that is not a multiple of 10 ends at the next multiple
-        // above it, such as 255 shown as 260.
+        // Adds 10 per fixed step. The last step stops at the score, so 255 ends at 255, not 260,
+        // and shown never passes the clamp.
         if (shown < score)
         {
-            this.shown += 10;
+            this.shown = Mathf.Min(this.shown + 10, score);
         }
         // For example, 12345 / 10000 = 1 and 12345 % 10 = 5.
         this.number = (this.shown/10000) % 10; //万の位

@@ -2,8 +2,8 @@ using UnityEngine;
 using System.Collections.Generic;//ここでリスト構造を回収
 
 /// <summary>
-/// Draws a score as a row of digit models. Each physics step while shown has not passed score,
-/// shown advances by 10 and the whole row is drawn again.
+/// Draws a score as a row of digit models. Each physics step while shown is below score, shown
+/// advances by 10 and the whole row is drawn again.
 /// </summary>
 public class Scoring : MonoBehaviour {
 	
@@ -58,7 +58,7 @@ public class Scoring : MonoBehaviour {
 		//表示わ——————————————
 		
 		
-		if( shown <= score )
+		if( shown < score )
 		{
 			// updated stays false while the count is still being redrawn.
 			updated = false;		//アップデート禁止

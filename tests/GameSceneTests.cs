@@ -140,6 +140,7 @@ public class GameSceneTests
 	{
 		Game();
 		Numbers numbers = Play.Get<Numbers>("Numbers");
+		Assert.Equal(new[] { "Digit0(Clone) -20.0 -57.0 0" }, Play.Do("show Digit"));
 		OnShellPath("jet_blue", "Houtou", 20);
 		Play.Do("tap Bullet ShootL");
 		StepUntil(() => numbers.score == 200, 20);
