@@ -36,6 +36,8 @@ public class TitleBase : MonoBehaviour {
 	public SoundManager sound_manager;
 	
 	private bool load_flg;
+	// Set in Update when back is released, so FixedUpdate handles each press once.
+	private bool back_key;
 	
 	void Start () {
 		if (Application.platform == RuntimePlatform.Android) {
@@ -75,10 +77,17 @@ public class TitleBase : MonoBehaviour {
 		DirectTapPluginAndroid.Icon.MakeVisible(true);
 	}
 	
+	void Update () {
+		if (Input.GetKeyUp (KeyCode.Escape) == true) {
+			back_key = true;
+		}
+	}
+	
 	//処理物理計算
 	void FixedUpdate () {
 		//タイトルへ戻る
-		if (Input.GetKeyUp (KeyCode.Escape) == true && !load_flg) {
+		if (back_key == true && !load_flg) {
+			back_key = false;
 			if (SceneState == SCENE_TITLE) {
 				PlayerPrefs.SetInt("StartTitle",0);
 				// Leaving from the title screen hands control to a method on the Android activity

@@ -61,7 +61,7 @@ public class TitleTests
 		Assert.True(Play.Live("HelpPage"));
 		Play.Do("tap TitleBase ClickGoTitleScene", "step 8");
 		Assert.DoesNotContain("activity.CallExchanger()", Host.Log);
-		Assert.Contains("activity.CallExchanger()", Play.Do("key Escape"));
+		Assert.Contains("activity.CallExchanger()", Play.Do("key Escape", "step 1"));
 		Play.NoErrors();
 	}
 
